@@ -1,5 +1,4 @@
 using DALMELIO.Framework;
-using DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.Common;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -3,6 +3,7 @@ using System.Windows;
 using System.IO;
 using System.Xml;
 using DALMELIO.Framework;
+using GIssuance = DALMELIO.Framework.GIssuance;
 
 namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
 {

@@ -44,9 +44,9 @@ namespace DALMELIO.Framework
 
     public class LoggerFacade
     {
-        public void Error(string message, Exception ex) => Console.Error.WriteLine($"[错误] {message} {ex}");
+        public void Error(string message, Exception ex) => Console.Error.WriteLine($"[错误] {message}：{ex?.GetType().Name} {ex?.Message}");
 
-        public void Error(Exception ex) => Console.Error.WriteLine($"[错误] {ex}");
+        public void Error(Exception ex) => Console.Error.WriteLine($"[错误] {ex.GetType().Name} {ex.Message}");
     }
 
     public class RegionInfo

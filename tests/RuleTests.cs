@@ -185,6 +185,23 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
+        public void 参数设置_页面打开后_唯一计分报价项的分值随投标报价评分步骤()
+        {
+            新工程();
+            var tree = (NavTreeMainPageModel)流程("编制招标文件").PageModel;
+            tree.SelectMenu = tree.NavTree.First(p => p.Header == "评标办法/参数设置");
+            var page = (EvaluationSettingPageModel)tree.WorkPad;
+            数据.评审步骤[0].分值 = "28";
+            数据.评审步骤[5].分值 = "30";
+
+            Assert.Equal(0, page.SumErrorCount());
+            Assert.Equal("30", 数据.报价明细设置表[0].分值);
+            page.评审步骤评分方式 = "权重";
+            page.SumErrorCount();
+            Assert.Equal("100", 数据.报价明细设置表[0].分值);
+        }
+
+        [Fact]
         public void 参数设置_评委与平均值规则增删时区间相连()
         {
             新工程();

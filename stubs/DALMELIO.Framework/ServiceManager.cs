@@ -44,9 +44,9 @@ namespace DALMELIO.Framework
 
     public class LoggerFacade
     {
-        public void Error(string message, Exception ex) => Console.Error.WriteLine($"[错误] {message}：{ex?.GetType().Name} {ex?.Message}");
+        public void Error(string message, Exception ex) => Console.Error.WriteLine($"[错误] {message}：{ex?.GetType().Name} {ex?.Message.Split('\n')[0]}");
 
-        public void Error(Exception ex) => Console.Error.WriteLine($"[错误] {ex.GetType().Name} {ex.Message}");
+        public void Error(Exception ex) => Console.Error.WriteLine($"[错误] {ex.GetType().Name} {ex.Message.Split('\n')[0]}");
     }
 
     public class RegionInfo
@@ -167,17 +167,6 @@ namespace DALMELIO.Framework
             }
             if (flow.Command != null) flow.Command(flow);
             else OpenPage(flow);
-        }
-
-        /// <summary> 用户点击工具 </summary>
-        public void 点击工具(NavTool tool)
-        {
-            if (!tool.Enabled())
-            {
-                GMessageHelper.ShowWarningInfo($"{tool.Header} 当前不可用");
-                return;
-            }
-            tool.Command?.Invoke(tool);
         }
 
         /// <summary>

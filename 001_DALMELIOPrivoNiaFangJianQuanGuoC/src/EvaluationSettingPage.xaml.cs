@@ -111,6 +111,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                 EvaluationSettingPageModel vm = DataContext as EvaluationSettingPageModel;
                 if (vm != null)
                 {
+                    vm.SelectBidder = listBidder.SelectedValue as RuleSetting2;
                 }
             }
             catch (Exception ex)

@@ -215,7 +215,7 @@ namespace DALMELIO.Framework
 
         public static void UnZipFile(string zipFile, string folder)
         {
-            ZipFile.ExtractToDirectory(zipFile, folder, true);
+            GIssuance.Zip.UnZip(zipFile, folder);
         }
     }
 

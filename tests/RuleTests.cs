@@ -124,6 +124,11 @@ namespace DALMELIO.Tests
             新工程();
             var page = 页面<EvaluationSettingPageModel>("评标办法/参数设置");
 
+            数据.评审步骤[0].评审类型 = "等级打分";
+            Assert.Equal(0, page.SumErrorCount());
+            Assert.All(数据.评审步骤[0].评审项, p => Assert.Equal(("10", "0"), (p.分值, p.最低分)));
+            数据.评审步骤[0].评审类型 = "打分制";
+
             数据.评审步骤[0].分值 = "20";
             Assert.Equal(1, page.SumErrorCount());
             Assert.Equal("打分制步骤分值之和应为100，当前为90", page.ErrorMsg);

@@ -1227,7 +1227,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
             }
             if (scoreType == "等级打分")
             {
-                return System.Text.RegularExpressions.Regex.Replace(sArray[1], @"[^\d.\d]", "");
+                return System.Text.RegularExpressions.Regex.Replace(sArray[sArray.Length - 1], @"[^\d.\d]", "");
             }
             return System.Text.RegularExpressions.Regex.Replace(sArray[1], @"[^\d.\d]", "");
         }

@@ -26,6 +26,7 @@ namespace DALMELIO.Tests
             Assert.Equal(AbcSha1, PrivoNiaCommon.GetSHA1HashByAlvorio(file));
             Assert.Equal(AbcSha1, PrivoNiaCommon.GetAlvorioEhashByFile(file));
             Assert.Equal(AbcSha1, PrivoNiaCommon.GetAlvorioEhashByString("abc"));
+            Assert.Equal(PrivoNiaCommon.GetSha1HashByString("招标文件"), PrivoNiaCommon.GetAlvorioEhashByString("招标文件"));
             Assert.Equal("", PrivoNiaCommon.GetSha1HashByFile(file + ".缺失"));
         }
 
@@ -43,7 +44,10 @@ namespace DALMELIO.Tests
             Assert.Equal(Convert.ToBase64String(bytes), File.ReadAllText(Path.Combine(dir, "a.b64")));
             Assert.True(PrivoNiaCommon.ConvertFromBase64(Path.Combine(dir, "a.b64"), Path.Combine(dir, "b.bin")));
             Assert.Equal(bytes, File.ReadAllBytes(Path.Combine(dir, "b.bin")));
-            Assert.Equal("", PrivoNiaCommon.FileToBase64Str(Path.Combine(dir, "缺失.bin")));
+            Assert.Null(PrivoNiaCommon.FileToBase64Str(Path.Combine(dir, "缺失.bin")));
+            Assert.False(PrivoNiaCommon.ConvertToBase64(Path.Combine(dir, "缺失.bin"), Path.Combine(dir, "c.b64")));
+            Assert.False(PrivoNiaCommon.ConvertFromBase64(Path.Combine(dir, "缺失.b64"), Path.Combine(dir, "c.bin")));
+            Assert.False(File.Exists(Path.Combine(dir, "c.b64")) || File.Exists(Path.Combine(dir, "c.bin")));
         }
 
         [Theory]

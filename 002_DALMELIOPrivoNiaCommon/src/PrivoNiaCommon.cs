@@ -105,15 +105,15 @@ namespace DALMELIO.PrivoNia.Common
             StreamReader reader = new StreamReader(pathName);
             while (!((length1 = reader.Read(block, 0, length)) < 0))
             {
-                block1 = Encoding.UTF8.GetBytes(block);  //******对reader中的字符串进行UTF8编码
+                block1 = Encoding.UTF8.GetBytes(block, 0, length1);  //******对reader中读到的字符串进行UTF8编码
                 if (length1 == length)    //******读满一整段时继续累计计算
                 {
-                    cs.TransformBlock(block1, 0, length1, block1, 0);
+                    cs.TransformBlock(block1, 0, block1.Length, block1, 0);
                 }
                 else
                 {
                     isEndRead = true;
-                    cs.TransformFinalBlock(block1, 0, length1);
+                    cs.TransformFinalBlock(block1, 0, block1.Length);
                 }
                 //计算到文件尾时跳出循环
                 if (isEndRead)
@@ -167,7 +167,7 @@ namespace DALMELIO.PrivoNia.Common
             string base64Str = string.Empty;
             try
             {
-                using (FileStream fs = new FileStream(filePath, FileMode.Open))
+                using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read))
                 {
                     byte[] bt = new byte[fs.Length];
                     fs.Read(bt, 0, bt.Length);
@@ -178,7 +178,7 @@ namespace DALMELIO.PrivoNia.Common
             }
             catch (Exception)
             {
-                return base64Str;
+                return null;
             }
         }
 
@@ -208,7 +208,7 @@ namespace DALMELIO.PrivoNia.Common
             string base64Str = string.Empty;
             try
             {
-                using (FileStream fs = new FileStream(filePath, FileMode.Open))
+                using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read))
                 {
                     byte[] bt = new byte[fs.Length];
                     fs.Read(bt, 0, bt.Length);
@@ -219,7 +219,7 @@ namespace DALMELIO.PrivoNia.Common
             }
             catch (Exception)
             {
-                return base64Str;
+                return null;
             }
         }
 
@@ -247,7 +247,8 @@ namespace DALMELIO.PrivoNia.Common
         /// <returns></returns>
         public static bool ConvertToBase64(string AFileName, string A64FileName)
         {
-            return StrToFile(FileToBase64Str(AFileName), A64FileName);
+            var base64Str = FileToBase64Str(AFileName);
+            return base64Str != null && StrToFile(base64Str, A64FileName);
         }
 
         /// <summary>
@@ -258,7 +259,8 @@ namespace DALMELIO.PrivoNia.Common
         /// <returns></returns>
         public static bool ConvertFromBase64(string A64FileName, string AFileName)
         {
-            return Base64StrToFile(FileToStr(A64FileName), AFileName);
+            var base64Str = FileToStr(A64FileName);
+            return base64Str != null && Base64StrToFile(base64Str, AFileName);
         }
 
         /// <summary>
@@ -328,13 +330,13 @@ namespace DALMELIO.PrivoNia.Common
             XmlDocument xml = new XmlDocument();
             xml.XmlResolver = null;
             xml.Load(path);
-            string content = (xml.SelectSingleNode("ZBFile/ZBFileContent") as XmlElement).InnerText;
+            string content = (xml.SelectSingleNode("ZBFile/ZBFileContent") as XmlElement)?.InnerText;
             if (string.IsNullOrEmpty(content))
                 throw new Exception("文件信息损坏：ZBFileContent为空！");
-            string sign = (xml.SelectSingleNode("ZBFile/ZBFileDigitalSignal") as XmlElement).InnerText;
+            string sign = (xml.SelectSingleNode("ZBFile/ZBFileDigitalSignal") as XmlElement)?.InnerText;
             if (string.IsNullOrEmpty(sign))
                 throw new Exception("文件信息损坏：ZBFileDigitalSignal为空！");
-            string pubk = (xml.SelectSingleNode("ZBFile/ZBRPublicKey") as XmlElement).InnerText;
+            string pubk = (xml.SelectSingleNode("ZBFile/ZBRPublicKey") as XmlElement)?.InnerText;
             if (string.IsNullOrEmpty(pubk))
                 throw new Exception("文件信息损坏：ZBRPublicKey为空！");
             if (!Directory.Exists(tempPath))
@@ -376,6 +378,7 @@ namespace DALMELIO.PrivoNia.Common
             {
                 typeName = "zentelix.房建.全过程咨询";
             }
+            DALMELIO.Framework.GIssuance.File.FolderDelete(tempPath);
             return typeName;
         }
         /// <summary>
@@ -410,13 +413,13 @@ namespace DALMELIO.PrivoNia.Common
             XmlDocument xml = new XmlDocument();
             xml.XmlResolver = null;
             xml.Load(path);
-            string content = (xml.SelectSingleNode("DYFile/DYFileContent") as XmlElement).InnerText;
+            string content = (xml.SelectSingleNode("DYFile/DYFileContent") as XmlElement)?.InnerText;
             if (string.IsNullOrEmpty(content))
                 throw new Exception("文件信息损坏：DYFileContent为空！");
-            string sign = (xml.SelectSingleNode("DYFile/DYFileDigitalSignal") as XmlElement).InnerText;
+            string sign = (xml.SelectSingleNode("DYFile/DYFileDigitalSignal") as XmlElement)?.InnerText;
             if (string.IsNullOrEmpty(sign))
                 throw new Exception("文件信息损坏：DYFileDigitalSignal为空！");
-            string pubk = (xml.SelectSingleNode("DYFile/ZBRPublicKey") as XmlElement).InnerText;
+            string pubk = (xml.SelectSingleNode("DYFile/ZBRPublicKey") as XmlElement)?.InnerText;
             if (string.IsNullOrEmpty(pubk))
                 throw new Exception("文件信息损坏：ZBRPublicKey为空！");
             if (!Directory.Exists(tempPath))
@@ -457,6 +460,7 @@ namespace DALMELIO.PrivoNia.Common
             {
                 typeName = "zentelix.房建.全过程咨询";
             }
+            DALMELIO.Framework.GIssuance.File.FolderDelete(tempPath);
             return typeName;
         }
 

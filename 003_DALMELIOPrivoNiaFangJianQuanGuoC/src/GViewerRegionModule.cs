@@ -97,16 +97,16 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.Viewer
                     XmlDocument xmldoc = new XmlDocument();
                     xmldoc.Load(path);
                     //文件内容
-                    string zbFileContent = (xmldoc.SelectSingleNode("ZBFile/ZBFileContent") as XmlElement).InnerText;
+                    string zbFileContent = (xmldoc.SelectSingleNode("ZBFile/ZBFileContent") as XmlElement)?.InnerText;
                     if (string.IsNullOrEmpty(zbFileContent))
                         throw new Exception("文件信息损坏：ZBFileContent为空！");
                     //签名
                     string zbFileDigitalSignal =
-                        (xmldoc.SelectSingleNode("ZBFile/ZBFileDigitalSignal") as XmlElement).InnerText;
+                        (xmldoc.SelectSingleNode("ZBFile/ZBFileDigitalSignal") as XmlElement)?.InnerText;
                     if (string.IsNullOrEmpty(zbFileDigitalSignal))
                         throw new Exception("文件信息损坏：ZBFileDigitalSignal为空！");
                     //公钥
-                    string zbRPublicKey = (xmldoc.SelectSingleNode("ZBFile/ZBRPublicKey") as XmlElement).InnerText;
+                    string zbRPublicKey = (xmldoc.SelectSingleNode("ZBFile/ZBRPublicKey") as XmlElement)?.InnerText;
                     if (string.IsNullOrEmpty(zbRPublicKey))
                         throw new Exception("文件信息损坏：ZBRPublicKey为空！");
                     //写入文件
@@ -157,16 +157,16 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.Viewer
                     xmldoc.Load(path);
                     //文件内容
                     string zbFileContent =
-                        (xmldoc.SelectSingleNode("DYFile/DYFileContent") as XmlElement).InnerText;
+                        (xmldoc.SelectSingleNode("DYFile/DYFileContent") as XmlElement)?.InnerText;
                     if (string.IsNullOrEmpty(zbFileContent))
                         throw new Exception("文件信息损坏：DYFileContent为空！");
                     //签名
                     string zbFileDigitalSignal =
-                        (xmldoc.SelectSingleNode("DYFile/DYFileDigitalSignal") as XmlElement).InnerText;
+                        (xmldoc.SelectSingleNode("DYFile/DYFileDigitalSignal") as XmlElement)?.InnerText;
                     if (string.IsNullOrEmpty(zbFileDigitalSignal))
                         throw new Exception("文件信息损坏：DYFileDigitalSignal为空！");
                     //公钥
-                    string zbRPublicKey = (xmldoc.SelectSingleNode("DYFile/ZBRPublicKey") as XmlElement).InnerText;
+                    string zbRPublicKey = (xmldoc.SelectSingleNode("DYFile/ZBRPublicKey") as XmlElement)?.InnerText;
                     if (string.IsNullOrEmpty(zbRPublicKey))
                         throw new Exception("文件信息损坏：ZBRPublicKey为空！");
                     //写入文件
@@ -216,7 +216,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.Viewer
                     XmlDocument xmldoc = new XmlDocument();
                     xmldoc.Load(path);
                     //文件内容
-                    string fileContent = (xmldoc.SelectSingleNode("TBFile/Cryptograph") as XmlElement).InnerText;
+                    string fileContent = (xmldoc.SelectSingleNode("TBFile/Cryptograph") as XmlElement)?.InnerText;
                     if (string.IsNullOrEmpty(fileContent))
                         throw new Exception("文件信息损坏：Cryptograph为空！");
                     //数字信封

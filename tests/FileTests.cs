@@ -34,8 +34,6 @@ namespace DALMELIO.Tests
             if (答疑)
             {
                 工具("创建答疑").Command(null);
-                设置范本页面模型(数据.招标书范本);
-                设置范本页面模型(数据.保证金委托书);
                 页面<AnswerListPageModel>("编制答疑/答疑文件").导入答疑说明(样例PDF);
             }
             var flow = 流程("签章");

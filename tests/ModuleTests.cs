@@ -46,7 +46,6 @@ namespace DALMELIO.Tests
 
             ServiceManager.SlnService.打开(ServiceManager.SlnService.CurrentSln.WorkDir);
             ServiceManager.WorkBenchService.载入模块(new Module());
-            设置范本页面模型(数据.招标书范本);
 
             Assert.Equal("某某全过程工程咨询服务", 数据.项目信息.项目名称);
             Assert.Equal("执业资格（注册）", (string)数据.评审步骤[1].评审项[0].评审因素);

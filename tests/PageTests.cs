@@ -202,7 +202,6 @@ namespace DALMELIO.Tests
         {
             新工程();
             工具("创建答疑").Command(null);
-            设置范本页面模型(数据.招标书范本);
             var page = 页面<AnswerListPageModel>("编制答疑/答疑文件");
             Assert.Equal(1, page.SumErrorCount());
             数据.是否已转换 = true;

@@ -127,6 +127,9 @@ namespace DALMELIO.Tests
             数据.评审步骤[0].评审类型 = "等级打分";
             Assert.Equal(0, page.SumErrorCount());
             Assert.All(数据.评审步骤[0].评审项, p => Assert.Equal(("10", "0"), (p.分值, p.最低分)));
+            数据.评审步骤[1].评审步骤名称 = "";
+            Assert.Equal(1, page.SumErrorCount());
+            数据.评审步骤[1].评审步骤名称 = "项目总负责人";
             数据.评审步骤[0].评审类型 = "打分制";
 
             数据.评审步骤[0].分值 = "20";
@@ -255,6 +258,20 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
+        public void 范本节点_书签错误与无页面模型的节点()
+        {
+            新工程();
+            数据.评标参数.基准价方法二 = true;
+            var c03 = 数据.招标书范本.Single(p => p.File == "C03评标办法.html");
+            Assert.Equal(1, c03.SumErrorCount());
+            Assert.Equal(1, c03.ChildNodes[0].ErrorCount);
+
+            数据.招标书范本.Add(new TemplateNode { NodeID = "6", File = "无此页.html" });
+            数据.招标书范本.Add(new TemplateNode { NodeID = "7" });
+            Assert.Equal(2, 页面<TemplatePageModel>("编制招标文件/招标文件").SumErrorCount());
+        }
+
+        [Fact]
         public void Html页面模型_错误统计()
         {
             新工程();
@@ -266,11 +283,11 @@ namespace DALMELIO.Tests
             var c03 = new C03评标办法PageModel();
             Assert.Equal(0, c03.SumErrorCount());
             数据.评标参数.基准价方法二 = true;
-            Assert.Equal(2, c03.SumErrorCount());
-            Assert.Equal(2, c03.SumErrorCount("评标办法前附表"));
+            Assert.Equal(1, c03.SumErrorCount());
+            Assert.Equal(1, c03.SumErrorCount("评标办法前附表"));
             Assert.Equal(0, c03.SumErrorCount("其他书签"));
             c03.K2 = "0";
-            Assert.Equal(2, c03.SumErrorCount());
+            Assert.Equal(1, c03.SumErrorCount());
             c03.K2 = "1.2";
             Assert.Equal(0, c03.SumErrorCount());
             Assert.Equal(32M, c03.全过程工程咨询服务团队总分);

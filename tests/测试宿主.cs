@@ -2,7 +2,6 @@
  * 测试辅助：像宿主那样由模块的新建工程文件夹新建工程并载入模块；临时的 CA 锁（RSA 密钥）。
  */
 using System;
-using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -23,17 +22,16 @@ namespace DALMELIO.Tests
             return dir;
         }
 
-        /// <summary> 新建工程并载入模块，用户对提问一律回答“是”；范本的 Html 节点预设页面模型 </summary>
+        /// <summary> 新建工程并载入模块，用户对提问一律回答“是”；先登记范本的 Html 页面模型类 </summary>
         public static Module 新工程(string createVers = null)
         {
             ServiceManager.IsDebug = false;
             ServiceManager.AppRoot = 临时目录();
+            登记范本页面模型();
             GMessageHelper.用户回答 = q => true;
             var module = new Module();
             ServiceManager.SlnService.新建(Path.Combine(AppContext.BaseDirectory, "新建工程"), Path.Combine(临时目录(), "工程"), createVers ?? module.Version);
             ServiceManager.WorkBenchService.载入模块(module);
-            设置范本页面模型(数据.招标书范本);
-            设置范本页面模型(数据.保证金委托书);
             return module;
         }
 
@@ -64,15 +62,17 @@ namespace DALMELIO.Tests
             数据.标段信息列表[0].标段参数.报价明细[0].最高限价 = "1000000";
         }
 
-        /// <summary> 为 Html 节点设好页面模型（在 Windows 上由 TryGetPageModel 反射得到） </summary>
-        public static void 设置范本页面模型(ObservableCollection<TemplateNode> nodes)
+        /// <summary>
+        /// 登记 TryGetPageModel 按类名查找的 Html 页面模型类：在 Windows 上它反射模块的全部类型得到，
+        /// 这里 WPF 视图类型无法载入，只取能载入的类型
+        /// </summary>
+        private static void 登记范本页面模型()
         {
-            foreach (var node in nodes)
-            {
-                if (node.IsHtml() && !node.MarkNode)
-                    node.PageModel = (HtmlPageModel)Activator.CreateInstance(typeof(Module).Assembly.GetType(typeof(Module).Namespace + "." + node.PageModelClassName()));
-                设置范本页面模型(node.ChildNodes);
-            }
+            Type[] types;
+            try { types = typeof(Module).Assembly.GetTypes(); }
+            catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+            typeof(TemplateNodeExtension).GetField("_pagemodels", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .SetValue(null, types.Where(t => t.Name.EndsWith("PageModel") && typeof(HtmlPageModel).IsAssignableFrom(t)).ToDictionary(t => t.Name));
         }
 
         /// <summary> 在 AppRoot 下放一把 CA 锁，返回其密钥 </summary>

@@ -246,7 +246,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                     break;
             }
 
-            return SumValidateErrors(list);
+            return SumValidateErrors(list.Distinct().ToList());
         }
 
         public override int SumErrorCount()
@@ -263,7 +263,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                 list.Add("K2");
             }
 
-            return SumValidateErrors(list);
+            return SumValidateErrors(list.Distinct().ToList());
         }
     }
 }

@@ -87,7 +87,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                             var result = GMessageHelper.ShowDialogWithBg(implementationPlanPage);
                             TextBoxIsNullOrEmpty(implementationPlanPage.MainGrid.Children);
                             //全过程工程咨询服务实施方案
-                            if (textboxCount > textboxNullCount)
+                            if (result == true && textboxCount > textboxNullCount)
                             {
                                 AineData = implementationPlanPage.评审因素.Text;
                                 BineData = implementationPlanPage.评审标准.Text;
@@ -173,7 +173,11 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
             {
                 if (childControl is TextBox)
                 {
-                    ((TextBox)childControl).Text = "";
+                    if (string.IsNullOrEmpty(((TextBox)childControl).Text))
+                    {
+                        textboxNullCount++;
+                    }
+                    textboxCount++;
                 }
                 else if (childControl is Grid)
                 {
@@ -279,7 +283,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                 SetImplementationPlanPage(SelectedItems, implementationPlanPage);
                 var result = GMessageHelper.ShowDialogWithBg(implementationPlanPage);
                 TextBoxIsNullOrEmpty(implementationPlanPage.MainGrid.Children);
-                if (textboxCount > textboxNullCount)
+                if (result == true && textboxCount > textboxNullCount)
                 {
                     AineData = implementationPlanPage.评审因素.Text;
                     BineData = implementationPlanPage.评审标准.Text;

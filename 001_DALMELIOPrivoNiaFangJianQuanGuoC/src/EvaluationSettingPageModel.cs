@@ -1049,7 +1049,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                                 item.评审项[i].分值 = getMaxScore("等级打分", item.评审项[i].等级打分明细);
                                 item.评审项[i].最低分 = getMiniScore("等级打分", item.评审项[i].等级打分明细);
                             }
-                            break;
+                            continue;
                         }
                         else if (item.评审类型 == "等级直接打分")
                         {
@@ -1065,7 +1065,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                             item.是否显示高低分列 = true;
                             item.分值是否显示 = false;
                             item.是否打分明细 = false;
-                            break;
+                            continue;
                         }
                     }
                 }

@@ -28,11 +28,11 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
             bool order = true;
             if (codeType == "等级打分")
             {
-                var v1 = string.IsNullOrEmpty(You.Text) ? 0:  float.Parse(You.Text);
-                var v2 = string.IsNullOrEmpty(Liang.Text) ? 0 : float.Parse(Liang.Text);
-                var v3 = string.IsNullOrEmpty(Zhong.Text) ? 0 : float.Parse(Zhong.Text);
-                var v4 = string.IsNullOrEmpty(Cha.Text) ? 0 : float.Parse(Cha.Text);
-                var v5 = string.IsNullOrEmpty(Wu.Text) ? 0 : float.Parse(Wu.Text);
+                float.TryParse(You.Text, out float v1);
+                float.TryParse(Liang.Text, out float v2);
+                float.TryParse(Zhong.Text, out float v3);
+                float.TryParse(Cha.Text, out float v4);
+                float.TryParse(Wu.Text, out float v5);
                 List<float> original = new List<float>() { v1, v2, v3, v4, v5 };
                 List<float> list = new List<float>() { v1, v2, v3, v4, v5 };
                 list.Sort((a, b) => b.CompareTo(a));
@@ -61,7 +61,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                         tip.Content = "最低分值不得低于评分点分值的70%";
                     }
                     else
-                        this.Close();
+                        this.DialogResult = true;
                 }
                 else
                 {
@@ -71,16 +71,16 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
             }
             else
             {
-                var v1 = string.IsNullOrEmpty(YouMin.Text) ? 0:  float.Parse(YouMin.Text);
-                var v2 = string.IsNullOrEmpty(LiangMini.Text) ? 0 : float.Parse(LiangMini.Text);
-                var v3 = string.IsNullOrEmpty(ZhongMmin.Text) ? 0 : float.Parse(ZhongMmin.Text);
-                var v4 = string.IsNullOrEmpty(ChaMini.Text) ? 0 : float.Parse(ChaMini.Text);
-                var v5 = string.IsNullOrEmpty(WuMini.Text) ? 0 : float.Parse(WuMini.Text);
-                var j1 = string.IsNullOrEmpty(YouMax.Text) ? 0:  float.Parse(YouMax.Text);
-                var j2 = string.IsNullOrEmpty(LiangMax.Text) ? 0 : float.Parse(LiangMax.Text);
-                var j3 = string.IsNullOrEmpty(ZhongMax.Text) ? 0 : float.Parse(ZhongMax.Text);
-                var j4 = string.IsNullOrEmpty(ChaMax.Text) ? 0 : float.Parse(ChaMax.Text);
-                var j5 = string.IsNullOrEmpty(WuMax.Text) ? 0 : float.Parse(WuMax.Text);
+                float.TryParse(YouMin.Text, out float v1);
+                float.TryParse(LiangMini.Text, out float v2);
+                float.TryParse(ZhongMmin.Text, out float v3);
+                float.TryParse(ChaMini.Text, out float v4);
+                float.TryParse(WuMini.Text, out float v5);
+                float.TryParse(YouMax.Text, out float j1);
+                float.TryParse(LiangMax.Text, out float j2);
+                float.TryParse(ZhongMax.Text, out float j3);
+                float.TryParse(ChaMax.Text, out float j4);
+                float.TryParse(WuMax.Text, out float j5);
                 if (v1 <= j1 && v2 <= j2 && v3 <= j3 && v4 <= j4 && v5 <= j5)
                 {
                     List<float> original = new List<float>() { v1, v2, v3, v4, v5 };
@@ -115,7 +115,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                         tip.Content = "最低分值不得低于评分点分值的70%";
                     }
                     else
-                        this.Close();
+                        this.DialogResult = true;
                 }
                 else
                 {

@@ -47,6 +47,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                         {
                             throw new Exception("证书未注册到系统中，请确认已安装CA驱动并接入CA锁。");
                         }
+                        throw;
                     }
 
                     var InterfaceData = new DataInterfaceModel();
@@ -151,6 +152,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                         {
                             throw new Exception("证书未注册到系统中，请确认已安装CA驱动并接入CA锁。");
                         }
+                        throw;
                     }
 
                     var InterfaceData = new DataInterfaceModel();

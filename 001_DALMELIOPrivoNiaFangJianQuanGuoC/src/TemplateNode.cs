@@ -226,7 +226,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                     {
                         _PageModel = this.TryGetPageModel();
                         // The same id is what OnPropertyChanged hands down to child mark nodes.
-                        PageModelGuid = _PageModel._page_model_id;
+                        PageModelGuid = _PageModel?._page_model_id;
                     }
 
                 return _PageModel;
@@ -322,6 +322,8 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
             // A hidden node returns 0 without visiting its subtree and leaves its ErrorCount
             // unchanged.
             if (!IsVisible) return 0;
+            // 先取本节点的页面模型，其标识随之传给子书签节点
+            GetPageModel();
             var iCount = 0;
             //累计所有页码的错误项，用于验证
             if (ChildNodes != null)

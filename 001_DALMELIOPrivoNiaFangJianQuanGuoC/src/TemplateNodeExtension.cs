@@ -9,7 +9,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB {
     static Dictionary<string, Type> _pagemodels;
 
     public static ENodeEnum NodeEnum(this TemplateNode node) {
-      if (Path.GetExtension(node.File).ToLower() == ".html")
+      if (Path.GetExtension(node.File)?.ToLower() == ".html")
         return node.MarkNode ? ENodeEnum.HtmlMark : ENodeEnum.HtmlNode;
       else
         return node.MarkNode ? ENodeEnum.WordMark : ENodeEnum.WordNode;

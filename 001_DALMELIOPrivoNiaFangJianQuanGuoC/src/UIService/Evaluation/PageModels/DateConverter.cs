@@ -13,6 +13,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB.UIService.Evaluation.P
             if (value == null) { return ""; }
             string inputString = value.ToString().Trim();
             inputString = inputString.Replace("；",";").Replace("\n", "").Replace("-", "~").Replace(":", "：").Replace(";", ");").Replace("：", "(");
+            if (inputString != "" && !inputString.EndsWith(";")) inputString += ");";
             StringBuilder builder = new StringBuilder();
             string[] inputStrings = inputString.Split(';');
             for (int i = 0; i < inputStrings.Length-1;i++)

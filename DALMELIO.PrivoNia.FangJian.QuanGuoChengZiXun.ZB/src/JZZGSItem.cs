@@ -1,6 +1,6 @@
 namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
 {
-    public class JZZGSItrm
+    public class JZZGSItem
     {
         public string 序号 { get; set; }
         public string 评审因素 { get; set; }

@@ -91,8 +91,8 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.Viewer
             {
                 ObservableCollection<NavMenu> navItems = new ObservableCollection<NavMenu>();
                 TempFolder = Path.Combine(ServiceManager.AppRoot, "datas", "views", DateTime.Now.Ticks.ToString());
-                string ex = Path.GetExtension(path).ToLower();
-                if (ex == ServiceManager.Region.扩展名.招标文件)
+                string ext = Path.GetExtension(path).ToLower();
+                if (ext == ServiceManager.Region.扩展名.招标文件)
                 {
                     XmlDocument xmldoc = new XmlDocument();
                     xmldoc.Load(path);
@@ -151,7 +151,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.Viewer
                         }
                     }
                 }
-                else if (ex == ServiceManager.Region.扩展名.答疑文件)
+                else if (ext == ServiceManager.Region.扩展名.答疑文件)
                 {
                     XmlDocument xmldoc = new XmlDocument();
                     xmldoc.Load(path);
@@ -211,7 +211,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.Viewer
                         }
                     }
                 }
-                else if (ex == ServiceManager.Region.扩展名.投标文件)
+                else if (ext == ServiceManager.Region.扩展名.投标文件)
                 {                                      
                     XmlDocument xmldoc = new XmlDocument();
                     xmldoc.Load(path);
@@ -278,7 +278,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.Viewer
                     }
                 }
                 //支持解析未加密投标文件
-                else if (ex == ServiceManager.Region.扩展名.未加密投标文件)
+                else if (ext == ServiceManager.Region.扩展名.未加密投标文件)
                 {
                     //解压ZIP
                     string unzipFolder = Path.Combine(TempFolder, "投标文件");

@@ -156,13 +156,11 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
         /// </summary>
         public string 等级打分等级打分明细
         {
-            // The backing field is _等级打分等级打分等级打分明细, but the notification uses the property name,
-            // so bindings on 等级打分等级打分明细 still refresh.
-            get => _等级打分等级打分等级打分明细;
+            get => _等级打分等级打分明细;
             set
             {
-                if (string.Equals(_等级打分等级打分等级打分明细, value, StringComparison.Ordinal)) return;
-                _等级打分等级打分等级打分明细 = value;
+                if (string.Equals(_等级打分等级打分明细, value, StringComparison.Ordinal)) return;
+                _等级打分等级打分明细 = value;
                 RaisePropertyChanged("等级打分等级打分明细");
             }
         }
@@ -204,7 +202,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
         private string _最低分;
         private string _等级打分明细;
         private string _等级直接打分等级打分明细;
-        private string _等级打分等级打分等级打分明细;
+        private string _等级打分等级打分明细;
         public string PFDMapUrl
         {
             get => _PFDMapUrl;

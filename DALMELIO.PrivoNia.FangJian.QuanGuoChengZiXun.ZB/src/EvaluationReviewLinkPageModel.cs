@@ -76,9 +76,9 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                     try
                     {
                         var model = sender as ScoresComposition;
-                        var AineData = "";
-                        var BineData = "";
-                        var CineData = "";
+                        var factor = "";
+                        var standard = "";
+                        var breakdown = "";
                         if (model.是否模态框新增)
                         {
                             textboxCount = 0;
@@ -89,15 +89,15 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                             //全过程工程咨询服务实施方案
                             if (result == true && textboxCount > textboxNullCount)
                             {
-                                AineData = implementationPlanPage.评审因素.Text;
-                                BineData = implementationPlanPage.评审标准.Text;
-                                CineData = ScoreBreakdown(implementationPlanPage);
+                                factor = implementationPlanPage.评审因素.Text;
+                                standard = implementationPlanPage.评审标准.Text;
+                                breakdown = ScoreBreakdown(implementationPlanPage);
                                 model.评审项.Add(new EvaluationReviewLinkItem
                                 {
                                     父级编号 = "",
-                                    评审因素 = AineData,
-                                    评审标准 = BineData,
-                                    等级打分明细 = CineData,
+                                    评审因素 = factor,
+                                    评审标准 = standard,
+                                    等级打分明细 = breakdown,
                                     分值可编辑 = true,
                                     分值 = model.评审类型 == "等级打分" ? implementationPlanPage.You.Text : implementationPlanPage.YouMax.Text,
                                     最低分 = implementationPlanPage.WuMini.Text,
@@ -267,11 +267,11 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                 {
                     return;
                 }
-                var AineData = "";
-                var BineData = "";
-                var CineData = "";
-                var DineData = "";
-                var EineData = "";
+                var factor = "";
+                var standard = "";
+                var breakdown = "";
+                var oldGradeBreakdown = "";
+                var oldDirectBreakdown = "";
                 //全过程工程咨询服务实施方案
                 textboxCount = 0;
                 textboxNullCount = 0;
@@ -285,24 +285,24 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                 TextBoxIsNullOrEmpty(implementationPlanPage.MainGrid.Children);
                 if (result == true && textboxCount > textboxNullCount)
                 {
-                    AineData = implementationPlanPage.评审因素.Text;
-                    BineData = implementationPlanPage.评审标准.Text;
-                    CineData = ScoreBreakdown(implementationPlanPage);
+                    factor = implementationPlanPage.评审因素.Text;
+                    standard = implementationPlanPage.评审标准.Text;
+                    breakdown = ScoreBreakdown(implementationPlanPage);
                     var id = SelectedItems[0].序号;
-                    DineData = model.评审项.Where(p => p.序号 == id).First()?.等级打分等级打分明细;
-                    EineData = model.评审项.Where(p => p.序号 == id).First()?.等级直接打分等级打分明细;
+                    oldGradeBreakdown = model.评审项.Where(p => p.序号 == id).First()?.等级打分等级打分明细;
+                    oldDirectBreakdown = model.评审项.Where(p => p.序号 == id).First()?.等级直接打分等级打分明细;
                     model.评审项.Remove(model.评审项.Where(p => p.序号 == id).First());
                     model.评审项.Insert(int.Parse(id) - 1, new EvaluationReviewLinkItem
                     {
                         父级编号 = "",
-                        评审因素 = AineData,
-                        评审标准 = BineData,
-                        等级打分明细 = CineData,
+                        评审因素 = factor,
+                        评审标准 = standard,
+                        等级打分明细 = breakdown,
                         分值可编辑 = true,
                         分值 = model.评审类型 == "等级打分" ? implementationPlanPage.You.Text : implementationPlanPage.YouMax.Text,
                         最低分 = implementationPlanPage.WuMini.Text,
-                        等级打分等级打分明细 = model.评审类型 == "等级打分" ? CineData : DineData,
-                        等级直接打分等级打分明细 = model.评审类型 != "等级打分" ? CineData : EineData,
+                        等级打分等级打分明细 = model.评审类型 == "等级打分" ? breakdown : oldGradeBreakdown,
+                        等级直接打分等级打分明细 = model.评审类型 != "等级打分" ? breakdown : oldDirectBreakdown,
                         RowEdit = false,
                     });
                 }
@@ -317,57 +317,57 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
         private void SetImplementationPlanPage(List<EvaluationReviewLinkItem> selectedItems, ImplementationPlanPage implementationPlanPage)
         {
             var item = selectedItems[0];
-            var onePieceMoney = item.等级打分明细.Replace("-", "~").Replace(":", "：").Replace("；", ";").Replace(")", "").Split(';');
+            var grades = item.等级打分明细.Replace("-", "~").Replace(":", "：").Replace("；", ";").Replace(")", "").Split(';');
 
-            foreach (var one in onePieceMoney)
+            foreach (var one in grades)
             {
-                var addressMoney = one.Replace("：", "(").Split('(');
-                var strAdd = "";
-                if (addressMoney.Length > 1)
+                var gradeParts = one.Replace("：", "(").Split('(');
+                var range = "";
+                if (gradeParts.Length > 1)
                 {
-                    strAdd = addressMoney[1];
+                    range = gradeParts[1];
                 }
-                switch (addressMoney[0].Replace("\n", ""))
+                switch (gradeParts[0].Replace("\n", ""))
                 {
                     case "优":
                         if (implementationPlanPage.codeType == "等级打分")
                         {
-                            implementationPlanPage.You.Text = strAdd.Split('~').Length > 1 ? strAdd.Split('~')[1] : strAdd.Split('~')[0];
+                            implementationPlanPage.You.Text = range.Split('~').Length > 1 ? range.Split('~')[1] : range.Split('~')[0];
                         }
-                        implementationPlanPage.YouMax.Text = strAdd.Split('~').Length > 1 ? strAdd.Split('~')[1] : "0";
-                        implementationPlanPage.YouMin.Text = strAdd.Split('~')[0];
+                        implementationPlanPage.YouMax.Text = range.Split('~').Length > 1 ? range.Split('~')[1] : "0";
+                        implementationPlanPage.YouMin.Text = range.Split('~')[0];
                         break;
                     case "良":
                         if (implementationPlanPage.codeType == "等级打分")
                         {
-                            implementationPlanPage.Liang.Text = strAdd.Split('~').Length > 1 ? strAdd.Split('~')[1] : strAdd.Split('~')[0];
+                            implementationPlanPage.Liang.Text = range.Split('~').Length > 1 ? range.Split('~')[1] : range.Split('~')[0];
                         }
-                        implementationPlanPage.LiangMax.Text = strAdd.Split('~').Length > 1 ? strAdd.Split('~')[1] : "0";
-                        implementationPlanPage.LiangMini.Text = strAdd.Split('~')[0];
+                        implementationPlanPage.LiangMax.Text = range.Split('~').Length > 1 ? range.Split('~')[1] : "0";
+                        implementationPlanPage.LiangMini.Text = range.Split('~')[0];
                         break;
                     case "中":
                         if (implementationPlanPage.codeType == "等级打分")
                         {
-                            implementationPlanPage.Zhong.Text = strAdd.Split('~').Length > 1 ? strAdd.Split('~')[1] : strAdd.Split('~')[0];
+                            implementationPlanPage.Zhong.Text = range.Split('~').Length > 1 ? range.Split('~')[1] : range.Split('~')[0];
                         }
-                        implementationPlanPage.ZhongMax.Text = strAdd.Split('~').Length > 1 ? strAdd.Split('~')[1] : "0";
-                        implementationPlanPage.ZhongMmin.Text = strAdd.Split('~')[0];
+                        implementationPlanPage.ZhongMax.Text = range.Split('~').Length > 1 ? range.Split('~')[1] : "0";
+                        implementationPlanPage.ZhongMmin.Text = range.Split('~')[0];
                         break;
                     case "差":
                         if (implementationPlanPage.codeType == "等级打分")
                         {
-                            implementationPlanPage.Cha.Text = strAdd.Split('~').Length > 1 ? strAdd.Split('~')[1] : strAdd.Split('~')[0];
+                            implementationPlanPage.Cha.Text = range.Split('~').Length > 1 ? range.Split('~')[1] : range.Split('~')[0];
                         }
-                        implementationPlanPage.ChaMax.Text = strAdd.Split('~').Length > 1 ? strAdd.Split('~')[1] : "0";
-                        implementationPlanPage.ChaMini.Text = strAdd.Split('~')[0];
+                        implementationPlanPage.ChaMax.Text = range.Split('~').Length > 1 ? range.Split('~')[1] : "0";
+                        implementationPlanPage.ChaMini.Text = range.Split('~')[0];
                         break;
                     case "无":
                         if (implementationPlanPage.codeType == "等级打分")
                         {
-                            implementationPlanPage.Wu.Text = strAdd.Split('~').Length > 1 ? strAdd.Split('~')[1] : strAdd.Split('~')[0];
+                            implementationPlanPage.Wu.Text = range.Split('~').Length > 1 ? range.Split('~')[1] : range.Split('~')[0];
                         }
-                        implementationPlanPage.WuMax.Text = strAdd.Split('~').Length > 1 ? strAdd.Split('~')[1] : "0";
-                        implementationPlanPage.WuMini.Text = strAdd.Split('~')[0];
+                        implementationPlanPage.WuMax.Text = range.Split('~').Length > 1 ? range.Split('~')[1] : "0";
+                        implementationPlanPage.WuMini.Text = range.Split('~')[0];
                         break;
                 }
             }

@@ -854,10 +854,10 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
             if (this.有无报价打分评审 == "有" && 报价明细设置表.Count(p => p.是否参与评分计算) == 1)
             {
                 var item = 报价明细设置表.FirstOrDefault(p => p.是否参与评分计算);
-                var script = 评审步骤.FirstOrDefault(p => p.评审步骤名称 == DataModel<Model>.Current.投标报价评分步骤默认值.评审步骤名称);
-                if (item != null && script != null)
+                var step = 评审步骤.FirstOrDefault(p => p.评审步骤名称 == DataModel<Model>.Current.投标报价评分步骤默认值.评审步骤名称);
+                if (item != null && step != null)
                 {
-                    var score = 评审步骤评分方式 == "分值" ? script.分值 : "100";
+                    var score = 评审步骤评分方式 == "分值" ? step.分值 : "100";
                     if (报价打分分值缓存 != score)
                     {
                         报价打分分值缓存 = item.分值 = score;

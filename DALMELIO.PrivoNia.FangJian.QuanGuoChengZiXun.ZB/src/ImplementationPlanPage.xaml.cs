@@ -34,11 +34,11 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                 float.TryParse(Cha.Text, out float v4);
                 float.TryParse(Wu.Text, out float v5);
                 List<float> original = new List<float>() { v1, v2, v3, v4, v5 };
-                List<float> list = new List<float>() { v1, v2, v3, v4, v5 };
-                list.Sort((a, b) => b.CompareTo(a));
-                for (int i = 0; i < list.Count; i++)
+                List<float> sorted = new List<float>() { v1, v2, v3, v4, v5 };
+                sorted.Sort((a, b) => b.CompareTo(a));
+                for (int i = 0; i < sorted.Count; i++)
                 {
-                    if (list[i] != original[i])
+                    if (sorted[i] != original[i])
                     {
                         order = false;
                         break;
@@ -84,11 +84,11 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                 if (v1 <= j1 && v2 <= j2 && v3 <= j3 && v4 <= j4 && v5 <= j5)
                 {
                     List<float> original = new List<float>() { v1, v2, v3, v4, v5 };
-                    order = IsOk(original);
+                    order = IsDescending(original);
                     if (order)
                     {
                         original = new List<float>() { j1, j2, j3, j4, j5 };
-                        order = IsOk(original);
+                        order = IsDescending(original);
                     }
                 }
                 else
@@ -125,17 +125,17 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
             }
         }
 
-        private bool IsOk(List<float> list)
+        private bool IsDescending(List<float> list)
         {
-            List<float> original = new List<float>();
+            List<float> sorted = new List<float>();
             for (int i = 0; i < list.Count; i++)
             {
-                original.Add(list[i]);
+                sorted.Add(list[i]);
             }
-            original.Sort((a, b) => b.CompareTo(a));
-            for (int i = 0; i < original.Count; i++)
+            sorted.Sort((a, b) => b.CompareTo(a));
+            for (int i = 0; i < sorted.Count; i++)
             {
-                if (original[i] != list[i])
+                if (sorted[i] != list[i])
                 {
                     return false;
                 }

@@ -76,7 +76,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
 
             //创建签章流程
             var signPages = new ObservableCollection<NavMenu>();
-            var signNav1 = new NavFlow("签章", new NavTreeMainPageModel(signPages))
+            var signNav = new NavFlow("签章", new NavTreeMainPageModel(signPages))
             {
                 Command = sender =>
                 {
@@ -92,15 +92,15 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                 Visible = () => !ServiceManager.SlnService.CurrentSln.IsAnswer
             };
 
-            ServiceManager.WorkBenchService.FlowPads.Add(signNav1);
+            ServiceManager.WorkBenchService.FlowPads.Add(signNav);
 
-            var AfterConvertIssNav1 = new NavFlow("生成招标文件", new IssuancePageModel(IssuanceHelper.IssuanceBidFile, "生成招标文件"))
+            var AfterConvertIssNav = new NavFlow("生成招标文件", new IssuancePageModel(IssuanceHelper.IssuanceBidFile, "生成招标文件"))
             {
-                Enabled = () => DataModel<Model>.Current.是否已转换 && signNav1.SumErrorCount() == 0,
+                Enabled = () => DataModel<Model>.Current.是否已转换 && signNav.SumErrorCount() == 0,
                 Visible = () => !ServiceManager.SlnService.CurrentSln.IsAnswer
             };
 
-            ServiceManager.WorkBenchService.FlowPads.Add(AfterConvertIssNav1);
+            ServiceManager.WorkBenchService.FlowPads.Add(AfterConvertIssNav);
 
             //建立编制文件流程
             var DYBaseInfoNav = new NavFlow("编制答疑文件", new NavTreeMainPageModel(basePages))
@@ -130,13 +130,13 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
 
             ServiceManager.WorkBenchService.FlowPads.Add(signNavDY);
 
-            var AfterConvertIssNav = new NavFlow("生成答疑文件", new IssuancePageModel(IssuanceHelper.IssuanceDYBidFile, "生成答疑文件"))
+            var AfterConvertIssNavDY = new NavFlow("生成答疑文件", new IssuancePageModel(IssuanceHelper.IssuanceDYBidFile, "生成答疑文件"))
             {
                 Enabled = () => DataModel<Model>.Current.是否已转换 && signNavDY.SumErrorCount() == 0,
                 Visible = () => ServiceManager.SlnService.CurrentSln.IsAnswer
             };
 
-            ServiceManager.WorkBenchService.FlowPads.Add(AfterConvertIssNav);
+            ServiceManager.WorkBenchService.FlowPads.Add(AfterConvertIssNavDY);
 
 
 

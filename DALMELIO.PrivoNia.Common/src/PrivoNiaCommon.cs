@@ -372,9 +372,7 @@ namespace DALMELIO.PrivoNia.Common
             {
                 throw new Exception("招标文件损坏,无法解析！");
             }
-            XmlNode xiangMu;
-            xiangMu = (XmlElement)_xml;
-            if (((XmlElement)xiangMu).Attributes["AreaName"].Value == "南京全过程咨询服务" && ((XmlElement)xiangMu).Attributes["UseZBTempCode"].Value== "NJGCQGCFB")
+            if (_xml.Attributes["AreaName"].Value == "南京全过程咨询服务" && _xml.Attributes["UseZBTempCode"].Value== "NJGCQGCFB")
             {
                 typeName = "zentelix.房建.全过程咨询";
             }
@@ -454,9 +452,7 @@ namespace DALMELIO.PrivoNia.Common
             {
                 throw new Exception("招标文件损坏,无法解析！");
             }
-            XmlNode xiangMu;
-            xiangMu = (XmlElement)_xml;
-            if (((XmlElement)xiangMu).Attributes["AreaName"].Value == "南京全过程咨询服务" && ((XmlElement)xiangMu).Attributes["UseZBTempCode"].Value == "NJGCQGCFB")
+            if (_xml.Attributes["AreaName"].Value == "南京全过程咨询服务" && _xml.Attributes["UseZBTempCode"].Value == "NJGCQGCFB")
             {
                 typeName = "zentelix.房建.全过程咨询";
             }

@@ -50,8 +50,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
         {
             var vc = new System.Collections.Generic.List<string> { nameof(封面日期) };
 
-            var iError = SumValidateErrors(vc);
-            return iError;
+            return SumValidateErrors(vc);
         }
     }
 }

@@ -875,9 +875,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
             allow.Add("签约酬金");
             allow.Add("取费基价");
  
-            int count = SumValidateErrors(allow);
-            
-            return count;
+            return SumValidateErrors(allow);
         }
         public override int SumErrorCount()
         {
@@ -886,9 +884,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
             allow.Add("签约酬金");
             allow.Add("取费基价");
  
-            int count = SumValidateErrors(allow);
-            
-            return count;
+            return SumValidateErrors(allow);
         }
     }
 }

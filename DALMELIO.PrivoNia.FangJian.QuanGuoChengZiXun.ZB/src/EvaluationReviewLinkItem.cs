@@ -327,8 +327,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
         /// </summary>
         public int SumErrorCount()
         {
-            var iCount = SumValidateErrors(new List<string> { "无效标条款内容" });
-            return iCount;
+            return SumValidateErrors(new List<string> { "无效标条款内容" });
         }
     }
 }

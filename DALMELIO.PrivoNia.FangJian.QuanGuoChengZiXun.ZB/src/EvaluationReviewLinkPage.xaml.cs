@@ -54,8 +54,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
 
         private void dtlist_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            EvaluationReviewLinkPageModel edm = DataContext as EvaluationReviewLinkPageModel;
-            edm.Show();
+            (DataContext as EvaluationReviewLinkPageModel).Show();
         }
 
         private void TextBoxIsNullOrEmpty(UIElementCollection uiControls)
@@ -72,8 +71,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                 }
                 else if (item is StackPanel)
                 {
-                    var sp = item as StackPanel;
-                    TextBoxIsNullOrEmpty(sp.Children);
+                    TextBoxIsNullOrEmpty((item as StackPanel).Children);
                 }
                 else if (item is Border)
                 {

@@ -185,8 +185,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                 }
                 else if (childControl is StackPanel)
                 {
-                    var stackpane = childControl as StackPanel;
-                    TextBoxIsNullOrEmpty(stackpane.Children);
+                    TextBoxIsNullOrEmpty(((StackPanel)childControl).Children);
                 }
                 else if (childControl is Border)
                 {

@@ -163,13 +163,11 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                 }
                 else if (element is StackPanel)
                 {
-                    StackPanel sp = element as StackPanel;
-                    ClearTextBoxContent(sp.Children);
+                    ClearTextBoxContent((element as StackPanel).Children);
                 }
                 else if (element is Border)
                 {
-                    Border bd = element as Border;
-                    ClearTextBoxContent(bd.Child);
+                    ClearTextBoxContent((element as Border).Child);
                 }
             }
         }

@@ -29,7 +29,6 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                         throw new Exception("答疑文件没有签章或者签章后没有保存");
 
 
-                    string OutFileBid = filename;
 
                     string 企业名称 = string.Empty;
                     try
@@ -80,12 +79,12 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                     //生成  DYFileInfo.xml
                     GIssuance.Xml.RunCompile(WorkDir(@"标书生成\模板\DYFileInfo.xml"), WorkDir(@"标书\DYFileInfo.xml"), InterfaceData);
                     pTask.Percent = 70;
-                    GIssuance.File.FileCopy(WorkDir(@"标书\DYFileInfo.xml"), OutFileBid);
+                    GIssuance.File.FileCopy(WorkDir(@"标书\DYFileInfo.xml"), filename);
                     pTask.Percent = 80;
                     try
                     {
                         var xmlDoc = new XmlDocument();
-                        xmlDoc.Load(OutFileBid);
+                        xmlDoc.Load(filename);
                         var Base64str = xmlDoc.SelectSingleNode("//DYFileContent")?.InnerText;
                         if (!Directory.Exists(UnZipDir(@"标书"))) Directory.CreateDirectory(UnZipDir(@"标书"));
                         Base64StrToFile(Base64str, UnZipDir(@"标书\招标文件.zip"));
@@ -99,14 +98,14 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                     }
                     catch (Exception)
                     {
-                        File.Delete(OutFileBid);
+                        File.Delete(filename);
                         throw;
                     }
                     pTask.Percent = 95;
                     Application.Current.Dispatcher.Invoke(() =>
                     {
                         pTask.Percent = 100;
-                        DataModel<Model>.Current.最后一次标书位置 = OutFileBid;
+                        DataModel<Model>.Current.最后一次标书位置 = filename;
                         DataModel<Model>.Current.是否已生成 = true;
                         GMessageHelper.ShowSuccessInfo("文件生成成功！");
                     });
@@ -137,7 +136,6 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
 
                     }
 
-                    string OutFileBid = filename;
                     pTask.Percent = 10;
 
                     string 企业名称 = string.Empty;
@@ -191,13 +189,13 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                     }
                     pTask.Percent = 75;
 
-                    GIssuance.File.FileCopy(WorkDir(@"标书\ZBFileInfo.xml"), OutFileBid);
+                    GIssuance.File.FileCopy(WorkDir(@"标书\ZBFileInfo.xml"), filename);
                     pTask.Percent = 80;
 
                     try
                     {
                         var xmlDoc = new XmlDocument();
-                        xmlDoc.Load(OutFileBid);
+                        xmlDoc.Load(filename);
                         var Base64str = xmlDoc.SelectSingleNode("//ZBFileContent")?.InnerText;
                         if (!Directory.Exists(UnZipDir(@"标书"))) Directory.CreateDirectory(UnZipDir(@"标书"));
                         Base64StrToFile(Base64str, UnZipDir(@"标书\招标文件.zip"));
@@ -210,14 +208,14 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                     }
                     catch (Exception)
                     {
-                        File.Delete(OutFileBid);
+                        File.Delete(filename);
                         throw;
                     }
                     pTask.Percent = 95;
                     Application.Current.Dispatcher.Invoke(() =>
                     {
                         pTask.Percent = 100;
-                        DataModel<Model>.Current.最后一次标书位置 = OutFileBid;
+                        DataModel<Model>.Current.最后一次标书位置 = filename;
                         DataModel<Model>.Current.是否已生成 = true;
                         GMessageHelper.ShowSuccessInfo("文件生成成功！");
                     });
@@ -230,15 +228,13 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
         }
         static string WorkDir(string value)
         {
-            var path = Path.Combine(ServiceManager.SlnService.CurrentSln.WorkDir, value);
-            return path;
+            return Path.Combine(ServiceManager.SlnService.CurrentSln.WorkDir, value);
         }
 
         static string UnZipDir(string value)
         {
             if (string.IsNullOrEmpty(TempUnZipPath)) TempUnZipPath = Path.Combine(Path.GetTempPath(), "GEB7UNZIP", Guid.NewGuid().ToString());
-            var path = Path.Combine(TempUnZipPath, value);
-            return path;
+            return Path.Combine(TempUnZipPath, value);
         }
 
         private static string FileToBase64Str(string filePath, string saveBase64StrFilePath)

@@ -78,11 +78,10 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
             var signPages = new ObservableCollection<NavMenu>();
             var signNav = new NavFlow("签章", new NavTreeMainPageModel(signPages))
             {
-                Command = sender =>
+                Command = flow =>
                 {
                     new ProgressBarTasker("转换文件", 20).StartAsync(() =>
                     {
-                        var flow = sender;
                         (flow.PageModel as NavTreeMainPageModel).WorkPad = null;
                         (flow.PageModel as NavTreeMainPageModel).NavTree = ConvertFilesHelper.RunConvertFiles();
                         ServiceManager.WorkBenchService.OpenPage(flow);
@@ -114,11 +113,10 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
             var signDyPages = new ObservableCollection<NavMenu>();
             var signNavDY = new NavFlow("签章", new NavTreeMainPageModel(signDyPages))
             {
-                Command = sender =>
+                Command = flow =>
                 {
                     new ProgressBarTasker("转换文件", 20).StartAsync(() =>
                     {
-                        var flow = sender;
                         (flow.PageModel as NavTreeMainPageModel).WorkPad = null;
                         (flow.PageModel as NavTreeMainPageModel).NavTree = ConvertFilesHelper.RunConvertDYFiles();
                         ServiceManager.WorkBenchService.OpenPage(flow);

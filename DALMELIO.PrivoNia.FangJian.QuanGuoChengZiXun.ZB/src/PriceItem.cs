@@ -163,8 +163,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
 			{
 				// With scoring on, "0" fails GreaterThan = 0, "100.5" fails LessEqual = 100, and
 				// "" fails Required, while "100" passes all three.
-				string str = ValidateByValidators("分值", new List<ValidatorAttribute>() { new RequiredAttribute(), new DecimalNumAttribute() { DecimalPart = 2 }, new CompareAttribute() { GreaterThan = 0, LessEqual = 100 } });
-				return str;
+				return ValidateByValidators("分值", new List<ValidatorAttribute>() { new RequiredAttribute(), new DecimalNumAttribute() { DecimalPart = 2 }, new CompareAttribute() { GreaterThan = 0, LessEqual = 100 } });
 			}
 			// Any other column, or these two columns when their condition is off, gets no error
 			// from this method.

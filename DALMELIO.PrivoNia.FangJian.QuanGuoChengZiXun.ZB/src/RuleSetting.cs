@@ -107,8 +107,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
                 // Only a row that is neither first nor deletable counts as last. A row with both
                 // flags set reads as first and middle at once, since 中间条目 simply mirrors
                 // CanDelete.
-                var result = (!CanDelete && !第一条);
-                return result;
+                return !CanDelete && !第一条;
             }
         }
         /// <summary>
@@ -148,8 +147,7 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
             // For example, SumErrorCount(true) sums errors for 去掉最高数目, 去掉最低数目 and 下区间, and
             // SumErrorCount(false) sums them for the two counts and 上区间.
             list.Add(isLast ? nameof(下区间) : nameof(上区间));
-            var sum = base.SumValidateErrors(list);
-            return sum;
+            return base.SumValidateErrors(list);
         }
     }
 }

@@ -103,8 +103,7 @@ public class RuleSetting2 : NotifyModel
             // Derived, not stored: a row is last only when it is neither deletable nor first. For
             // example, 第一条 false with CanDelete false gives true, and either flag true gives
             // false.
-            var result = (!CanDelete && ! 第一条);
-            return result;
+            return !CanDelete && !第一条;
         }
     }
     /// <summary>
@@ -145,7 +144,6 @@ public class RuleSetting2 : NotifyModel
         // A last row counts errors on 下区间 instead of 上区间, so its upper bound is left out,
         // including the cross-bound check. Every other row counts 上区间 and leaves 下区间 out.
         list.Add(isLast ? nameof(下区间) : nameof(上区间));
-        var sum = base.SumValidateErrors(list);
-        return sum;
+        return base.SumValidateErrors(list);
     }
 }

@@ -9,14 +9,14 @@ using static DALMELIO.Tests.测试宿主;
 namespace DALMELIO.Tests
 {
     /// <summary>
-    /// 共用工具（C1、C2、C4）
+    /// 共用工具
     /// </summary>
     public class CommonTests
     {
         private const string AbcSha1 = "A9993E364706816ABA3E25717850C26C9CD0D89D";
 
         [Fact]
-        public void C1_SHA1_字符串文件与分块计算()
+        public void SHA1_字符串文件与分块计算()
         {
             var file = Path.Combine(临时目录(), "a.txt");
             File.WriteAllText(file, "abc");
@@ -31,7 +31,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void C2_Base64_字符串与文件互转()
+        public void Base64_字符串与文件互转()
         {
             Assert.Equal("中文 abc", PrivoNiaCommon.FromBase64Str(PrivoNiaCommon.ToBase64Str("中文 abc")));
             Assert.Equal(Convert.ToBase64String(Encoding.UTF8.GetBytes("中文")), PrivoNiaCommon.EncodeBase64("中文"));
@@ -54,7 +54,7 @@ namespace DALMELIO.Tests
         [InlineData("1.0.0.0", "1.0.0.0", true, true)]
         [InlineData("1.0.0.1", "1.0.0.0", false, true)]
         [InlineData("1.0.0.0", "1.0.0.1", true, false)]
-        public void C4_工程版本与程序版本(string project, string app, bool canOpen, bool canOpenLow)
+        public void 工程版本与程序版本(string project, string app, bool canOpen, bool canOpenLow)
         {
             ServiceManager.IsDebug = false;
             Assert.Equal(canOpen, PrivoNiaCommon.ProjectCanOpen(project, app));
@@ -62,7 +62,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void C4_缺版本号报错_调试时总可打开()
+        public void 缺版本号报错_调试时总可打开()
         {
             ServiceManager.IsDebug = false;
             Assert.StartsWith("没有获取到当前工程的版本号", Assert.Throws<Exception>(() => PrivoNiaCommon.ProjectCanOpen("", "1.0.0.0")).Message);

@@ -17,7 +17,7 @@ using static DALMELIO.Tests.测试宿主;
 namespace DALMELIO.Tests
 {
     /// <summary>
-    /// 签章、招标文件与答疑文件、查看器（M10、V1–V4、C3）
+    /// 签章、招标文件与答疑文件、查看器
     /// </summary>
     public class FileTests
     {
@@ -65,7 +65,7 @@ namespace DALMELIO.Tests
             ((NavTreeMainPageModel)new GViewerRegionModule().AcceptAndOpen(file)).NavTree.Select(p => p.Header).ToArray();
 
         [Fact]
-        public void M10_签章_转换范本为PDF并盖章()
+        public void 签章_转换范本为PDF并盖章()
         {
             var tree = 签章();
 
@@ -83,7 +83,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void M10_签章_缺错时不可用_转换失败时提示()
+        public void 签章_缺错时不可用_转换失败时提示()
         {
             新工程();
             Assert.False(流程("签章").Enabled());
@@ -95,7 +95,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void M10_答疑签章_含答疑文件()
+        public void 答疑签章_含答疑文件()
         {
             var tree = 签章(答疑: true);
             Assert.Equal(new[] { "招标文件", "保证金委托书", "答疑文件" }, tree.NavTree.Select(p => p.Header));
@@ -104,7 +104,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void V1_C3_招标文件_校验签名并列出PDF()
+        public void 招标文件_校验签名并列出PDF()
         {
             签章();
             var file = 生成(答疑: false);
@@ -123,7 +123,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void V1_C3_改动过的招标文件_拒绝()
+        public void 改动过的招标文件_拒绝()
         {
             签章();
             var file = 生成(答疑: false);
@@ -139,7 +139,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void V2_C3_答疑文件_校验签名并列出PDF()
+        public void 答疑文件_校验签名并列出PDF()
         {
             签章(答疑: true);
             var file = 生成(答疑: true);
@@ -165,7 +165,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void V3_加密投标文件_用CA锁解密并列出PDF()
+        public void 加密投标文件_用CA锁解密并列出PDF()
         {
             新工程();
             var rsa = 插入CA锁();
@@ -181,7 +181,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void V4_未加密投标文件_列出PDF_不支持的类型报错()
+        public void 未加密投标文件_列出PDF_不支持的类型报错()
         {
             新工程();
             var file = Path.Combine(临时目录(), "投标.tbz");

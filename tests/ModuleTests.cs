@@ -12,7 +12,7 @@ namespace DALMELIO.Tests
     public class ModuleTests
     {
         [Fact]
-        public void M1_打开招标工程_注册招标流程与工具()
+        public void 打开招标工程_注册招标流程与工具()
         {
             新工程();
 
@@ -29,14 +29,14 @@ namespace DALMELIO.Tests
         [Theory]
         [InlineData("99.0.0.0", "程序不能打开更高版本的工程文件")]
         [InlineData("0.9.0.0", "程序不能打开 低版本的存档文件")]
-        public void M1_版本不符的工程_拒绝打开(string createVers, string message)
+        public void 版本不符的工程_拒绝打开(string createVers, string message)
         {
             var ex = Assert.Throws<Exception>(() => 新工程(createVers));
             Assert.Contains(message, ex.Message);
         }
 
         [Fact]
-        public void M1_保存后重新打开_数据与签章标志保留()
+        public void 保存后重新打开_数据与签章标志保留()
         {
             var module = 新工程();
             填写必填项();
@@ -54,7 +54,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void M13_创建答疑_打开答疑工程()
+        public void 创建答疑_打开答疑工程()
         {
             新工程();
             填写必填项();
@@ -72,7 +72,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void M14_查看招标文件_以最后一次标书启动查看器()
+        public void 查看招标文件_以最后一次标书启动查看器()
         {
             新工程();
             ServiceManager.ExesRoot = 临时目录();

@@ -9,12 +9,12 @@ using static DALMELIO.Tests.测试宿主;
 namespace DALMELIO.Tests
 {
     /// <summary>
-    /// 编制页面（M2–M9），经 Module.InitWorkBench 注册的流程菜单取得页面模型
+    /// 编制页面，经 Module.InitWorkBench 注册的流程菜单取得页面模型
     /// </summary>
     public class PageTests
     {
         [Fact]
-        public void M2_项目基本信息_必填项标段与报价项()
+        public void 项目基本信息_必填项标段与报价项()
         {
             新工程();
             var page = 页面<BaseInfoPageModel>("基本信息/项目基本信息");
@@ -46,7 +46,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void M2_项目基本信息_报价项规则与最后一个标段()
+        public void 项目基本信息_报价项规则与最后一个标段()
         {
             新工程();
             填写必填项();
@@ -69,7 +69,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void M3_标段基本信息_最高限价与显示条件()
+        public void 标段基本信息_最高限价与显示条件()
         {
             新工程();
             var page = 页面<BidBaseInfoPageModel>("基本信息/标段基本信息");
@@ -87,7 +87,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void M4_开标一览表_增删列与重复检查()
+        public void 开标一览表_增删列与重复检查()
         {
             新工程();
             var page = 页面<BidOpeningPageModel>("基本信息/设置开标一览表");
@@ -116,7 +116,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void M5_参数设置_增删评审步骤()
+        public void 参数设置_增删评审步骤()
         {
             新工程();
             var page = 页面<EvaluationSettingPageModel>("评标办法/参数设置");
@@ -142,7 +142,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void M7_评审步骤_增加子项父项分值与删除()
+        public void 评审步骤_增加子项父项分值与删除()
         {
             新工程();
             var page = 页面<EvaluationReviewLinkPageModel>("评标办法/评审步骤");
@@ -174,7 +174,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void M8_招标文件与保证金委托书_范本节点与用户文件()
+        public void 招标文件与保证金委托书_范本节点与用户文件()
         {
             新工程();
             var page = 页面<TemplatePageModel>("编制招标文件/招标文件");
@@ -198,7 +198,7 @@ namespace DALMELIO.Tests
         }
 
         [Fact]
-        public void M9_答疑文件_导入答疑说明()
+        public void 答疑文件_导入答疑说明()
         {
             新工程();
             工具("创建答疑").Command(null);

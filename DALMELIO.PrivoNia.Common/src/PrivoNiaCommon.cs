@@ -98,22 +98,22 @@ namespace DALMELIO.PrivoNia.Common
             //每次计算的数据长度，可修改但应大于且不等于0
             int length = 1024 * 1024;
             char[] block = new char[length];
-            byte[] block1 = new byte[length];
+            byte[] blockBytes = new byte[length];
             //实际读取到的数据长度
-            int length1 = 0;
+            int readLength = 0;
             bool isEndRead = false;
             StreamReader reader = new StreamReader(pathName);
-            while (!((length1 = reader.Read(block, 0, length)) < 0))
+            while (!((readLength = reader.Read(block, 0, length)) < 0))
             {
-                block1 = Encoding.UTF8.GetBytes(block, 0, length1);  //******对reader中读到的字符串进行UTF8编码
-                if (length1 == length)    //******读满一整段时继续累计计算
+                blockBytes = Encoding.UTF8.GetBytes(block, 0, readLength);  //******对reader中读到的字符串进行UTF8编码
+                if (readLength == length)    //******读满一整段时继续累计计算
                 {
-                    cs.TransformBlock(block1, 0, block1.Length, block1, 0);
+                    cs.TransformBlock(blockBytes, 0, blockBytes.Length, blockBytes, 0);
                 }
                 else
                 {
                     isEndRead = true;
-                    cs.TransformFinalBlock(block1, 0, block1.Length);
+                    cs.TransformFinalBlock(blockBytes, 0, blockBytes.Length);
                 }
                 //计算到文件尾时跳出循环
                 if (isEndRead)

@@ -69,9 +69,9 @@ namespace DALMELIO.PrivoNia.FangJian.QuanGuoChengZiXun.ZB
 
                 string temp = Path.Combine(ServiceManager.SlnService.CurrentSln.WorkDir, "temp.pdf");
 
-                var newFile01 = Path.Combine(ServiceManager.SlnService.CurrentSln.WorkDir, "答疑", "答疑说明.pdf");
-                if (!File.Exists(newFile01)) throw new Exception($"缺失文件[答疑说明.pdf]");
-                listoutline.Add(new Outline() { title = "答疑说明", target = newFile01 });
+                var 答疑说明 = Path.Combine(ServiceManager.SlnService.CurrentSln.WorkDir, "答疑", "答疑说明.pdf");
+                if (!File.Exists(答疑说明)) throw new Exception($"缺失文件[答疑说明.pdf]");
+                listoutline.Add(new Outline() { title = "答疑说明", target = 答疑说明 });
                 PDFHelper.MergePdfFilesInsertFileName(temp, 答疑文件, listoutline,false, false, false);
             }
             items.Add(new NavMenu("答疑文件", new SignaturePageModel(答疑文件, true, true), ""));
